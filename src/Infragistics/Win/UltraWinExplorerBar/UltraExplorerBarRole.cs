@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
-using Infragistics.Shared;
 using Infragistics.Win.AppStyling;
 using Infragistics.Win.AppStyling.Definitions;
 using Infragistics.Win;
