@@ -32,10 +32,7 @@ namespace Infragistics.Win.UltraWinExplorerBar.Tests
             Load(ResolutionOrder.ApplicationThenControl).Components["UltraExplorerBar"].Properties[collapsed] = "first";
             Assert.Equal("first", StyleUtils.GetCachedPropertyVal(this.Bar, StyleUtils.CustomProperty.ExpansionButtonCollapsedImage, null, null, null));
 
-            AppStyle second = new AppStyle();
-            second.Components["UltraExplorerBar"] = new ComponentStyle();
-            second.Components["UltraExplorerBar"].Properties[collapsed] = "second";
-            StyleManager.Load(second);
+            Load(ResolutionOrder.ApplicationThenControl).Components["UltraExplorerBar"].Properties[collapsed] = "second";
 
             Assert.Equal("second", StyleUtils.GetCachedPropertyVal(this.Bar, StyleUtils.CustomProperty.ExpansionButtonCollapsedImage, null, null, null));
         }
